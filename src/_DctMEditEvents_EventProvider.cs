@@ -900,6 +900,28 @@ namespace CTMEDITLib
 			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)a;
 		}
 		
+		public void Finalize()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (_DctMEditEvents_SinkHelper tmp in m_aEventSinkHelpers)
+					{
+						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
+		
 		/// <summary>
 		/// Dispose runs the finalizer logic now and then suppresses the finalizer so that cleanup
 		/// does not run a second time during garbage collection.
@@ -908,6 +930,174 @@ namespace CTMEDITLib
 		{
 			Finalize();
 			System.GC.SuppressFinalize(this);
+		}
+		
+		event _DctMEditEvents_ClickEventHandler _DctMEditEvents_Event.Click
+		{
+			add
+			{
+				add_Click(value);
+			}
+			remove
+			{
+				remove_Click(value);
+			}
+		}
+		
+		event _DctMEditEvents_DblClickEventHandler _DctMEditEvents_Event.DblClick
+		{
+			add
+			{
+				add_DblClick(value);
+			}
+			remove
+			{
+				remove_DblClick(value);
+			}
+		}
+		
+		event _DctMEditEvents_KeyDownEventHandler _DctMEditEvents_Event.KeyDown
+		{
+			add
+			{
+				add_KeyDown(value);
+			}
+			remove
+			{
+				remove_KeyDown(value);
+			}
+		}
+		
+		event _DctMEditEvents_KeyPressEventHandler _DctMEditEvents_Event.KeyPress
+		{
+			add
+			{
+				add_KeyPress(value);
+			}
+			remove
+			{
+				remove_KeyPress(value);
+			}
+		}
+		
+		event _DctMEditEvents_KeyUpEventHandler _DctMEditEvents_Event.KeyUp
+		{
+			add
+			{
+				add_KeyUp(value);
+			}
+			remove
+			{
+				remove_KeyUp(value);
+			}
+		}
+		
+		event _DctMEditEvents_MouseDownEventHandler _DctMEditEvents_Event.MouseDown
+		{
+			add
+			{
+				add_MouseDown(value);
+			}
+			remove
+			{
+				remove_MouseDown(value);
+			}
+		}
+		
+		event _DctMEditEvents_MouseMoveEventHandler _DctMEditEvents_Event.MouseMove
+		{
+			add
+			{
+				add_MouseMove(value);
+			}
+			remove
+			{
+				remove_MouseMove(value);
+			}
+		}
+		
+		event _DctMEditEvents_MouseUpEventHandler _DctMEditEvents_Event.MouseUp
+		{
+			add
+			{
+				add_MouseUp(value);
+			}
+			remove
+			{
+				remove_MouseUp(value);
+			}
+		}
+		
+		event _DctMEditEvents_ClickDropEventHandler _DctMEditEvents_Event.ClickDrop
+		{
+			add
+			{
+				add_ClickDrop(value);
+			}
+			remove
+			{
+				remove_ClickDrop(value);
+			}
+		}
+		
+		event _DctMEditEvents_ClickSpinEventHandler _DctMEditEvents_Event.ClickSpin
+		{
+			add
+			{
+				add_ClickSpin(value);
+			}
+			remove
+			{
+				remove_ClickSpin(value);
+			}
+		}
+		
+		event _DctMEditEvents_ChangeEventHandler _DctMEditEvents_Event.Change
+		{
+			add
+			{
+				add_Change(value);
+			}
+			remove
+			{
+				remove_Change(value);
+			}
+		}
+		
+		event _DctMEditEvents_MouseOnEventHandler _DctMEditEvents_Event.MouseOn
+		{
+			add
+			{
+				add_MouseOn(value);
+			}
+			remove
+			{
+				remove_MouseOn(value);
+			}
+		}
+		
+		event _DctMEditEvents_CtrlErrorEventHandler _DctMEditEvents_Event.CtrlError
+		{
+			add
+			{
+				add_CtrlError(value);
+			}
+			remove
+			{
+				remove_CtrlError(value);
+			}
+		}
+		
+		event _DctMEditEvents_FirstDrawEventHandler _DctMEditEvents_Event.FirstDraw
+		{
+			add
+			{
+				add_FirstDraw(value);
+			}
+			remove
+			{
+				remove_FirstDraw(value);
+			}
 		}
 	}
 }

@@ -20,6 +20,16 @@ namespace CTMEDITLib
 		/// number through IDispatch, so renumbering or reordering breaks dispatch even when names
 		/// match.
 		/// </summary>
+		[DispId(0)]
+		string _Text
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
+			[param: MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
 		[DispId(34), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
 		short CaretPosition();
 		[DispId(35), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
@@ -109,100 +119,119 @@ namespace CTMEDITLib
 	}
 
 	/// <summary>
+	///   Interface _DctMEditEvents_Event 
+	/// </summary>
+	[ComEventInterface(typeof(_DctMEditEvents), typeof(_DctMEditEvents_EventProvider))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
+	public interface _DctMEditEvents_Event
+	{
+		event _DctMEditEvents_ClickEventHandler Click;
+		event _DctMEditEvents_DblClickEventHandler DblClick;
+		event _DctMEditEvents_KeyDownEventHandler KeyDown;
+		event _DctMEditEvents_KeyPressEventHandler KeyPress;
+		event _DctMEditEvents_KeyUpEventHandler KeyUp;
+		event _DctMEditEvents_MouseDownEventHandler MouseDown;
+		event _DctMEditEvents_MouseMoveEventHandler MouseMove;
+		event _DctMEditEvents_MouseUpEventHandler MouseUp;
+		event _DctMEditEvents_ClickDropEventHandler ClickDrop;
+		event _DctMEditEvents_ClickSpinEventHandler ClickSpin;
+		event _DctMEditEvents_ChangeEventHandler Change;
+		event _DctMEditEvents_MouseOnEventHandler MouseOn;
+		event _DctMEditEvents_CtrlErrorEventHandler CtrlError;
+		event _DctMEditEvents_FirstDrawEventHandler FirstDraw;
+	}
+	/// <summary>
+	///   Interface ctMEdit 
+	/// </summary>
+	[ComImport]
+	[Guid("1E6D0A24-C513-11D4-A85D-0080C8DFC881")]
+	[CoClass(typeof(ctMEditClass))]
+	public interface ctMEdit : _DctMEdit, _DctMEditEvents_Event
+	{
+	}
+
+	/// <summary>
 	///   EventProvider ChangeEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_ChangeEventHandler();
 
 	/// <summary>
 	///   EventProvider ClickDropEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_ClickDropEventHandler();
 
 	/// <summary>
 	///   EventProvider ClickEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_ClickEventHandler();
 
 	/// <summary>
 	///   EventProvider ClickSpinEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_ClickSpinEventHandler(short nButton);
 
 	/// <summary>
 	///   EventProvider CtrlErrorEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_CtrlErrorEventHandler(short nError, short nIndex);
 
 	/// <summary>
 	///   EventProvider DblClickEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_DblClickEventHandler();
 
 	/// <summary>
 	///   EventProvider FirstDrawEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_FirstDrawEventHandler();
 
 	/// <summary>
 	///   EventProvider KeyDownEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_KeyDownEventHandler(ref short KeyCode, short Shift);
 
 	/// <summary>
 	///   EventProvider KeyPressEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_KeyPressEventHandler(ref short KeyAscii);
 
 	/// <summary>
 	///   EventProvider KeyUpEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_KeyUpEventHandler(ref short KeyCode, short Shift);
 
 	/// <summary>
 	///   EventProvider MouseDownEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_MouseDownEventHandler(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 	/// <summary>
 	///   EventProvider MouseMoveEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_MouseMoveEventHandler(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 	/// <summary>
 	///   EventProvider MouseOnEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_MouseOnEventHandler();
 
 	/// <summary>
 	///   EventProvider MouseUpEventHandler delegate 
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _DctMEditEvents_MouseUpEventHandler(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
@@ -269,6 +298,16 @@ namespace CTMEDITLib
 		/// The class repeats the interface members with the same DispIds; both lists must change
 		/// together or calls through the class and the interface will reach different members.
 		/// </summary>
+		[DispId(0)]
+		public extern virtual string _Text
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
+			[param: MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
 		[DispId(34), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
 		public extern virtual short CaretPosition();
 		[DispId(35), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
@@ -301,5 +340,33 @@ namespace CTMEDITLib
 		/// </summary>
 		[DispId(-552), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
 		public extern virtual void AboutBox();
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_ClickEventHandler Click;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_DblClickEventHandler DblClick;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_KeyDownEventHandler KeyDown;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_KeyPressEventHandler KeyPress;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_KeyUpEventHandler KeyUp;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_MouseDownEventHandler MouseDown;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_MouseMoveEventHandler MouseMove;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_MouseUpEventHandler MouseUp;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_ClickDropEventHandler ClickDrop;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_ClickSpinEventHandler ClickSpin;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_ChangeEventHandler Change;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_MouseOnEventHandler MouseOn;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_CtrlErrorEventHandler CtrlError;
+		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern event _DctMEditEvents_FirstDrawEventHandler FirstDraw;
 	}
 }
