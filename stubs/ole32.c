@@ -80,6 +80,8 @@ typedef void (*EvP)(IUnknown *, short *);
 typedef void (*EvPS)(IUnknown *, short *, short);
 typedef void (*EvMouse)(IUnknown *, short, short, int, int);
 
+static void unk_release(IUnknown *u) { ((uint32_t (*)(IUnknown *))SLOT(u, 2))(u); }
+
 static IUnknown **snapshot(Control *c, int *n)
 {
 	IUnknown **s = malloc((c->sink_count + 1) * sizeof(IUnknown *));
@@ -94,7 +96,7 @@ static IUnknown **snapshot(Control *c, int *n)
 static void unsnapshot(IUnknown **s, int n)
 {
 	for (int i = 0; i < n; i++)
-		((uint32_t (*)(IUnknown *))SLOT(s[i], 2))(s[i]);
+		unk_release(s[i]);
 	free(s);
 }
 
@@ -147,15 +149,16 @@ static uint32_t ctl_AddRef(void *self)
 	return __atomic_add_fetch(&((Control *)self)->refs, 1, __ATOMIC_SEQ_CST);
 }
 
+static void ctl_ClearItems(void *self);
+
 static uint32_t ctl_Release(void *self)
 {
 	Control *c = self;
 	int r = __atomic_sub_fetch(&c->refs, 1, __ATOMIC_SEQ_CST);
 	if (r == 0) {
 		for (int i = 0; i < c->sink_count; i++)
-			((uint32_t (*)(IUnknown *))SLOT(c->sinks[i].sink, 2))(c->sinks[i].sink);
-		for (int i = 0; i < c->item_count; i++)
-			free(c->items[i]);
+			unk_release(c->sinks[i].sink);
+		ctl_ClearItems(c);
 		free(c->items);
 		free(c->sinks);
 		free(c->text);
@@ -311,7 +314,7 @@ static HRESULT cp_Unadvise(void *self, uint32_t cookie)
 			IUnknown *sink = c->sinks[i].sink;
 			memmove(c->sinks + i, c->sinks + i + 1, (c->sink_count - i - 1) * sizeof(Sink));
 			c->sink_count--;
-			((uint32_t (*)(IUnknown *))SLOT(sink, 2))(sink);
+			unk_release(sink);
 			return S_OK;
 		}
 	}
