@@ -895,9 +895,9 @@ namespace CTMEDITLib
 		/// The argument must be the control's COM object; the cast fails at once if it does not
 		/// implement the connection point container interface.
 		/// </summary>
-		public _DctMEditEvents_EventProvider(object a)
+		public _DctMEditEvents_EventProvider(object control)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)a;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)control;
 		}
 		
 		public void Finalize()

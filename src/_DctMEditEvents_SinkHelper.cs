@@ -61,11 +61,11 @@ namespace CTMEDITLib
 		}
 
 
-		public void CtrlError(short a, short b)
+		public void CtrlError(short nError, short nIndex)
 		{
 			if (m_CtrlErrorDelegate != null)
 			{
-				m_CtrlErrorDelegate(a, b);
+				m_CtrlErrorDelegate(nError, nIndex);
 			}
 		}
 
@@ -88,11 +88,11 @@ namespace CTMEDITLib
 		}
 
 
-		public void ClickSpin(short a)
+		public void ClickSpin(short nButton)
 		{
 			if (m_ClickSpinDelegate != null)
 			{
-				m_ClickSpinDelegate(a);
+				m_ClickSpinDelegate(nButton);
 			}
 		}
 
@@ -106,29 +106,29 @@ namespace CTMEDITLib
 		}
 
 
-		public void MouseUp(short a, short b, int c, int d)
+		public void MouseUp(short Button, short Shift, int x, int y)
 		{
 			if (m_MouseUpDelegate != null)
 			{
-				m_MouseUpDelegate(a, b, c, d);
+				m_MouseUpDelegate(Button, Shift, x, y);
 			}
 		}
 
 
-		public void MouseMove(short a, short b, int c, int d)
+		public void MouseMove(short Button, short Shift, int x, int y)
 		{
 			if (m_MouseMoveDelegate != null)
 			{
-				m_MouseMoveDelegate(a, b, c, d);
+				m_MouseMoveDelegate(Button, Shift, x, y);
 			}
 		}
 
 
-		public void MouseDown(short a, short b, int c, int d)
+		public void MouseDown(short Button, short Shift, int x, int y)
 		{
 			if (m_MouseDownDelegate != null)
 			{
-				m_MouseDownDelegate(a, b, c, d);
+				m_MouseDownDelegate(Button, Shift, x, y);
 			}
 		}
 
@@ -137,29 +137,29 @@ namespace CTMEDITLib
 		/// The key code is passed by reference so a handler can change or clear it and the control
 		/// sees the new value after the call returns.
 		/// </summary>
-		public void KeyUp(ref short a, short b)
+		public void KeyUp(ref short KeyCode, short Shift)
 		{
 			if (m_KeyUpDelegate != null)
 			{
-				m_KeyUpDelegate(ref a, b);
+				m_KeyUpDelegate(ref KeyCode, Shift);
 			}
 		}
 
 
-		public void KeyPress(ref short a)
+		public void KeyPress(ref short KeyAscii)
 		{
 			if (m_KeyPressDelegate != null)
 			{
-				m_KeyPressDelegate(ref a);
+				m_KeyPressDelegate(ref KeyAscii);
 			}
 		}
 
 
-		public void KeyDown(ref short a, short b)
+		public void KeyDown(ref short KeyCode, short Shift)
 		{
 			if (m_KeyDownDelegate != null)
 			{
-				m_KeyDownDelegate(ref a, b);
+				m_KeyDownDelegate(ref KeyCode, Shift);
 			}
 		}
 
