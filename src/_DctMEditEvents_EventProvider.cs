@@ -79,7 +79,7 @@ namespace CTMEDITLib
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
 						// Delegate equality compares target and method, so a freshly built
 						// delegate for the same method on the same object matches.
-						if ((tmp.m_FirstDrawDelegate != null) && (tmp.m_FirstDrawDelegate.Equals(h) == true))
+						if ((tmp.m_FirstDrawDelegate != null) && (tmp.m_FirstDrawDelegate.Equals(h)))
 						{
 							// The sink leaves the list before Unadvise, so if Unadvise throws, the
 							// list no longer refers to that cookie.
@@ -145,7 +145,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_CtrlErrorDelegate != null) && (tmp.m_CtrlErrorDelegate.Equals(h) == true))
+						if ((tmp.m_CtrlErrorDelegate != null) && (tmp.m_CtrlErrorDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -205,7 +205,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_MouseOnDelegate != null) && (tmp.m_MouseOnDelegate.Equals(h) == true))
+						if ((tmp.m_MouseOnDelegate != null) && (tmp.m_MouseOnDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -265,7 +265,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_ChangeDelegate != null) && (tmp.m_ChangeDelegate.Equals(h) == true))
+						if ((tmp.m_ChangeDelegate != null) && (tmp.m_ChangeDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -325,7 +325,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_ClickSpinDelegate != null) && (tmp.m_ClickSpinDelegate.Equals(h) == true))
+						if ((tmp.m_ClickSpinDelegate != null) && (tmp.m_ClickSpinDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -385,7 +385,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_ClickDropDelegate != null) && (tmp.m_ClickDropDelegate.Equals(h) == true))
+						if ((tmp.m_ClickDropDelegate != null) && (tmp.m_ClickDropDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -445,7 +445,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_MouseUpDelegate != null) && (tmp.m_MouseUpDelegate.Equals(h) == true))
+						if ((tmp.m_MouseUpDelegate != null) && (tmp.m_MouseUpDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -505,7 +505,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_MouseMoveDelegate != null) && (tmp.m_MouseMoveDelegate.Equals(h) == true))
+						if ((tmp.m_MouseMoveDelegate != null) && (tmp.m_MouseMoveDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -565,7 +565,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_MouseDownDelegate != null) && (tmp.m_MouseDownDelegate.Equals(h) == true))
+						if ((tmp.m_MouseDownDelegate != null) && (tmp.m_MouseDownDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -625,7 +625,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_KeyUpDelegate != null) && (tmp.m_KeyUpDelegate.Equals(h) == true))
+						if ((tmp.m_KeyUpDelegate != null) && (tmp.m_KeyUpDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -685,7 +685,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_KeyPressDelegate != null) && (tmp.m_KeyPressDelegate.Equals(h) == true))
+						if ((tmp.m_KeyPressDelegate != null) && (tmp.m_KeyPressDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -745,7 +745,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_KeyDownDelegate != null) && (tmp.m_KeyDownDelegate.Equals(h) == true))
+						if ((tmp.m_KeyDownDelegate != null) && (tmp.m_KeyDownDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -805,7 +805,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_DblClickDelegate != null) && (tmp.m_DblClickDelegate.Equals(h) == true))
+						if ((tmp.m_DblClickDelegate != null) && (tmp.m_DblClickDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
@@ -865,7 +865,7 @@ namespace CTMEDITLib
 					for (; ; )
 					{
 						_DctMEditEvents_SinkHelper tmp = (_DctMEditEvents_SinkHelper)m_aEventSinkHelpers[i];
-						if ((tmp.m_ClickDelegate != null) && (tmp.m_ClickDelegate.Equals(h) == true))
+						if ((tmp.m_ClickDelegate != null) && (tmp.m_ClickDelegate.Equals(h)))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
