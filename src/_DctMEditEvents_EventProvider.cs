@@ -16,12 +16,10 @@ namespace CTMEDITLib
 		/// </summary>
 		private void Init()
 		{
-			UCOMIConnectionPoint tmpConnectionPoint = null;
 			// Must equal the IID of the control's event interface, otherwise FindConnectionPoint
 			// finds no matching connection point.
 			System.Guid tmpIID = new System.Guid(0x1E6D0A25, 0xC513, 0x11D4, 0xA8, 0x5D, 0x00, 0x80, 0xC8, 0xDF, 0xC8, 0x81);
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-			m_ConnectionPoint = tmpConnectionPoint;
+			m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 		
@@ -43,11 +41,9 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
 				// Advise happens before the delegate is set; an event raised in between reaches a
 				// sink whose delegate is still null and is dropped.
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_FirstDrawDelegate = h;
 				// The sink is listed only after Advise succeeds, so a failed Advise leaves no
 				// entry that a later remove would try to unadvise.
@@ -121,9 +117,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_CtrlErrorDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -181,9 +175,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_MouseOnDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -241,9 +233,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_ChangeDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -301,9 +291,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_ClickSpinDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -361,9 +349,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_ClickDropDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -421,9 +407,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_MouseUpDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -481,9 +465,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_MouseMoveDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -541,9 +523,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_MouseDownDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -601,9 +581,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_KeyUpDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -661,9 +639,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_KeyPressDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -721,9 +697,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_KeyDownDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -781,9 +755,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_DblClickDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
@@ -841,9 +813,7 @@ namespace CTMEDITLib
 					Init();
 				}
 				_DctMEditEvents_SinkHelper tmp = new _DctMEditEvents_SinkHelper();
-				int tmpCookie = 0;
-				m_ConnectionPoint.Advise(tmp, out tmpCookie);
-				tmp.m_dwCookie = tmpCookie;
+				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
 				tmp.m_ClickDelegate = h;
 				m_aEventSinkHelpers.Add(tmp);
 			}
