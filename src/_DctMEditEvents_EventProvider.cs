@@ -16,9 +16,9 @@ namespace CTMEDITLib
 		/// </summary>
 		private void Init()
 		{
-			// Must equal the IID of the control's event interface, otherwise FindConnectionPoint
-			// finds no matching connection point.
-			System.Guid tmpIID = new System.Guid(0x1E6D0A25, 0xC513, 0x11D4, 0xA8, 0x5D, 0x00, 0x80, 0xC8, 0xDF, 0xC8, 0x81);
+			// The IID of the control's event interface, by which FindConnectionPoint finds the
+			// matching connection point.
+			System.Guid tmpIID = typeof(_DctMEditEvents).GUID;
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
