@@ -341,32 +341,32 @@ namespace CTMEDITLib
 		[DispId(-552), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), PreserveSig]
 		public extern virtual void AboutBox();
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_ClickEventHandler Click;
+		public extern virtual event _DctMEditEvents_ClickEventHandler Click;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_DblClickEventHandler DblClick;
+		public extern virtual event _DctMEditEvents_DblClickEventHandler DblClick;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_KeyDownEventHandler KeyDown;
+		public extern virtual event _DctMEditEvents_KeyDownEventHandler KeyDown;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_KeyPressEventHandler KeyPress;
+		public extern virtual event _DctMEditEvents_KeyPressEventHandler KeyPress;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_KeyUpEventHandler KeyUp;
+		public extern virtual event _DctMEditEvents_KeyUpEventHandler KeyUp;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_MouseDownEventHandler MouseDown;
+		public extern virtual event _DctMEditEvents_MouseDownEventHandler MouseDown;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_MouseMoveEventHandler MouseMove;
+		public extern virtual event _DctMEditEvents_MouseMoveEventHandler MouseMove;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_MouseUpEventHandler MouseUp;
+		public extern virtual event _DctMEditEvents_MouseUpEventHandler MouseUp;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_ClickDropEventHandler ClickDrop;
+		public extern virtual event _DctMEditEvents_ClickDropEventHandler ClickDrop;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_ClickSpinEventHandler ClickSpin;
+		public extern virtual event _DctMEditEvents_ClickSpinEventHandler ClickSpin;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_ChangeEventHandler Change;
+		public extern virtual event _DctMEditEvents_ChangeEventHandler Change;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_MouseOnEventHandler MouseOn;
+		public extern virtual event _DctMEditEvents_MouseOnEventHandler MouseOn;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_CtrlErrorEventHandler CtrlError;
+		public extern virtual event _DctMEditEvents_CtrlErrorEventHandler CtrlError;
 		[method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern event _DctMEditEvents_FirstDrawEventHandler FirstDraw;
+		public extern virtual event _DctMEditEvents_FirstDrawEventHandler FirstDraw;
 	}
 }
