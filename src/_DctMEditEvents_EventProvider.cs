@@ -64,9 +64,9 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				// The count is taken once; the loop breaks right after RemoveAt, so the shrinking
-				// list is never indexed past its new end.
-				int tmpCount = m_aEventSinkHelpers.Count;
+				// The count is taken once, and no list counts as empty; the loop breaks right after
+				// RemoveAt, so the shrinking list is never indexed past its new end.
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -87,8 +87,8 @@ namespace CTMEDITLib
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 								m_ConnectionPoint = null;
-								// The list is set to null here, so a remove call before any later
-								// add finds no list to count.
+								// The list is set to null here; a remove call before any later add
+								// counts it as empty and changes nothing.
 								m_aEventSinkHelpers = null;
 							}
 							break;
@@ -132,7 +132,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -190,7 +190,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -248,7 +248,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -306,7 +306,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -364,7 +364,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -422,7 +422,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -480,7 +480,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -538,7 +538,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -596,7 +596,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -654,7 +654,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -712,7 +712,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -770,7 +770,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -828,7 +828,7 @@ namespace CTMEDITLib
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmpCount = m_aEventSinkHelpers.Count;
+				int tmpCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < tmpCount)
 				{
@@ -893,8 +893,8 @@ namespace CTMEDITLib
 		}
 		
 		/// <summary>
-		/// Dispose runs the finalizer logic now and then suppresses the finalizer so that cleanup
-		/// does not run a second time during garbage collection.
+		/// Dispose runs the cleanup in Finalize now; Finalize is a plain method, not a finalizer, so
+		/// garbage collection never runs it and a provider that is not disposed keeps its sinks advised.
 		/// </summary>
 		public void Dispose()
 		{

@@ -125,6 +125,7 @@ namespace CTMEDITLib.Tests
 			_DctMEditEvents_ChangeEventHandler change = () => seen.Add("Change");
 			events.Change += change;
 			events.Change -= change;
+			events.Change -= change;
 			StandIn.UserKey(edit, 'a');
 			Assert.Empty(seen);
 			events.Change += change;
